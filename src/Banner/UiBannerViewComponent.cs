@@ -1,9 +1,6 @@
 using GALREVAN.AdsMng.Business;
 using GALREVAN.PortalModules.Base.Business;
 using GALREVAN.PortalModules.UiBanner.Models;
-using GALREVAN.PortalMng.Business;
-using GALREVAN.PortalMVC.Configs;
-using GALREVAN.PortalMVC.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,7 +29,7 @@ namespace GALREVAN.PortalModules.UiBanner.UiBanner
         IServiceProvider serviceProvider,
         IPluginCatalog pluginCatalog,
         IPortalSettingService portalSettingService,
-        TenantSetting tenantSetting,
+        TenantSettings tenantSetting,
         IAdsContentService adsContentService)
        : base(serviceProvider, pluginCatalog, portalSettingService, tenantSetting)
         {
