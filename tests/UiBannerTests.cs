@@ -55,9 +55,9 @@ public class UiBannerTests
         Assert.Contains("class=\"UiBannerHorizontal promo\"", html);
         Assert.Contains("loading=\"lazy\"", html);
         Assert.Contains("data-delay=\"500\"", html);
-        foreach (var lazy in new[] { "True", "yes", "" })
+        foreach (var (lazy, delay) in new[] { ("True", ""), ("yes", "1.5"), ("", "3s") })
         {
-            html = await Render(host, new { position = "Top", IsLazyLoadImg = lazy, DelayTime = "" });
+            html = await Render(host, new { position = "Top", IsLazyLoadImg = lazy, DelayTime = delay });
             Assert.DoesNotContain("loading=", html);
             Assert.Contains("data-delay=\"2000\"", html);
         }

@@ -73,7 +73,7 @@ namespace GALREVAN.PortalModules.UiBanner.Components
                 BlockLayout = blocklayout,
                 ClassName= className,
                 IsLazyLoadImg = !string.IsNullOrEmpty(isLazyLoadImg) ? (isLazyLoadImg == "true" ? true : false): false,
-                DelayTime = !string.IsNullOrEmpty(delayTime) ? int.Parse(delayTime) : 2000
+                DelayTime = int.TryParse(delayTime, out var delay) ? delay : 2000
             };
 
             // The view name is built from ModuleName, giving "UiBannercs.html".
