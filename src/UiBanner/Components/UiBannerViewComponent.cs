@@ -33,7 +33,7 @@ namespace GALREVAN.PortalModules.UiBanner.Components
         public override async Task<IViewComponentResult> InvokeAsync(string moduleViewModel)
         {
             var viewModel = await Process(moduleViewModel);
-            var positon = GetMetaFieldValue(viewModel.ModuleConfig, "position", "");
+            var position = GetMetaFieldValue(viewModel.ModuleConfig, "position", "");
             var style = GetMetaFieldValue(viewModel.ModuleConfig, "style", "");
 
             var isLazyLoadImg = GetMetaFieldValue(viewModel.ModuleConfig, "IsLazyLoadImg", "");
@@ -45,7 +45,7 @@ namespace GALREVAN.PortalModules.UiBanner.Components
 
             // Queries one position only; an empty position setting is still sent as a single empty
             // string.
-            var ads = await _adsContentService.ListAllByPositionAsync(this.GetApplicationId(), new List<string> { positon });
+            var ads = await _adsContentService.ListAllByPositionAsync(this.GetApplicationId(), new List<string> { position });
             // Banners are shown in ascending Order; OrderBy is stable, so equal values keep the
             // order the service returned.
             var listAds = ads.OrderBy(x => x.Order).ToList();
