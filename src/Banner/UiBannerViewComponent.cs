@@ -64,7 +64,7 @@ namespace GALREVAN.PortalModules.UiBanner.UiBanner
             }
             var model = new UiBannerViewModel
             {
-                ListAds = ListAds.ToList(),
+                ListAds = ListAds,
                 Style = style,
                 BlockLayout = BlockLayout
             };

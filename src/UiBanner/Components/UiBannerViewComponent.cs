@@ -68,7 +68,7 @@ namespace GALREVAN.PortalModules.UiBanner.Components
 
             var newModel = new UiBannerViewModel()
             {
-                ListAds = listAds.ToList(),
+                ListAds = listAds,
                 Style = style,
                 BlockLayout = blocklayout,
                 ClassName= className,
@@ -77,7 +77,7 @@ namespace GALREVAN.PortalModules.UiBanner.Components
             };
 
             // The view name is built from ModuleName, giving "UiBannercs.html".
-            var moduleViewPath = this.GetViewPath<GALREVAN.Framework.MvcModules.ModuleViewModel>(viewModel, "UiBanner", this.ModuleName + "cs.html");
+            var moduleViewPath = this.GetViewPath(viewModel, this.ModuleName, this.ModuleName + "cs.html");
             return View(moduleViewPath, newModel);
         }
     }
