@@ -47,31 +47,31 @@ namespace GALREVAN.PortalModules.UiBanner.UiBanner
             var allBanners = await _adsContentService.ListAllByPositionAsync(GetApplicationId(), positions);
             // OrderBy is stable, so banners with equal Order keep the order the service returned
             // them in.
-            var ListAds = allBanners.OrderBy(x => x.Order).ToList();
+            var listAds = allBanners.OrderBy(x => x.Order).ToList();
             // Horizontal is the fallback: an empty or unrecognised style keeps this layout, while
             // the raw style string still goes to the view unchanged.
-            var BlockLayout = "UiBannerHorizontal";
+            var blockLayout = "UiBannerHorizontal";
             switch (style)
             {
                 case "AdsVertical":
-                    BlockLayout = "UiBannerVertical";
+                    blockLayout = "UiBannerVertical";
                     break;
                 case "AdsHorizontal":
-                    BlockLayout = "UiBannerHorizontal";
+                    blockLayout = "UiBannerHorizontal";
                     break;
                 default:
                     break;
             }
             var model = new UiBannerViewModel
             {
-                ListAds = ListAds,
+                ListAds = listAds,
                 Style = style,
-                BlockLayout = BlockLayout
+                BlockLayout = blockLayout
             };
             // The view file name is the module name plus "cs.html", so "UiBannercs.html"; the path
             // around it comes from GetViewPath.
-            string VIEW_PATH = this.GetViewPath(viewModel, ModuleName, ModuleName + "cs.html");
-            return View(VIEW_PATH, model);
+            string viewPath = this.GetViewPath(viewModel, ModuleName, ModuleName + "cs.html");
+            return View(viewPath, model);
         }
     }
 }
